@@ -221,9 +221,10 @@ namespace MineTracker
             if (IsMouseDown)
             {
                 Point posCanvasOrigin = Position.Element_PositionRealativeToCanvas(cnvsDisplay, cnvsRoot);
-                // Shifts the display by the pointer's offset from where the button went down.
-                posCanvasOrigin.X += (lastMousePos.X - lastMouseDownPos.X);
-                posCanvasOrigin.Y += (lastMousePos.Y - lastMouseDownPos.Y);
+                // Shifts the display by the pointer's offset from where the button went down; the
+                // offset is in the display's own space, so the scaler turns it into cnvsRoot's.
+                posCanvasOrigin.X += (lastMousePos.X - lastMouseDownPos.X) * scaler.ScaleX;
+                posCanvasOrigin.Y += (lastMousePos.Y - lastMouseDownPos.Y) * scaler.ScaleY;
 
                 Position.Element_UpdatePosition(cnvsDisplay, cnvsRoot, posCanvasOrigin);
             }
