@@ -140,5 +140,29 @@ namespace MineTracker.Tests
             Assert.Equal(20, Canvas.GetLeft(page.cnvsDisplay));
             Assert.Equal(30, Canvas.GetTop(page.cnvsDisplay));
         }
+
+        [Fact]
+        public void AnExceptionFromAHandlerIsMarkedHandledAndReportedToThePage()
+        {
+            var app = new App();
+            MainPage page = Start(app);
+            bool handled = false;
+            app.UnhandledException += (sender, e) => handled = e.Handled;
+            page.Logo.MouseEnter += (sender, e) => throw new InvalidOperationException("no \"tag\"\r\nfound");
+            TextWriter error = Console.Error, report = new StringWriter();
+            Console.SetError(report);
+            try
+            {
+                Plugin.Mouse(MouseAction.Enter, page.Logo);
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
+
+            Assert.True(handled);
+            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application no 'tag'\\nfound   at ", report.ToString());
+            Assert.EndsWith("\");" + Environment.NewLine, report.ToString());
+        }
     }
 }
