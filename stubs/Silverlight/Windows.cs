@@ -132,8 +132,9 @@ namespace System.Windows
         public object FindName(string name)
         {
             for (UIElement scope = this; scope != null; scope = scope.parent)
-                foreach (var entry in (scope as FrameworkElement)?.nameScope ?? new())
-                    if (entry.Name == name) return entry.Element;
+                if (scope is FrameworkElement element)
+                    foreach (var entry in element.nameScope)
+                        if (entry.Name == name) return entry.Element;
             return null;
         }
     }
