@@ -42,6 +42,7 @@ namespace MineTracker.Tests
             foreach (PropertyInfo property in expected.GetType().GetProperties().Where(p => p.Name != "IsDirty"))
             {
                 object value = property.GetValue(expected);
+                if (value is Map || value is List<string>) Assert.NotSame(value, property.GetValue(actual));
                 if (value is Map) AssertSameFields(value, property.GetValue(actual));
                 else Assert.Equal(value, property.GetValue(actual));
             }

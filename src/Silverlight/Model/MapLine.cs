@@ -36,11 +36,10 @@ namespace MineTracker.Silverlight.Model
         public void Copy(MapLine item)
         {
             MapLineId = item.MapLineId;
-            // The map is deep-copied, but Points below is shared, so editing a copy's points
-            // changes the source's points too.
+            // The map and the points are copied, so editing a copy leaves the source as it is.
             MapObj = new Map(item.MapObj);
             Name = item.Name;
-            Points = item.Points;
+            Points = (item.Points == null ? null : new List<string>(item.Points));
             LastModifiedUID = item.LastModifiedUID;
             LastModifiedDate = item.LastModifiedDate;
             Enabled = item.Enabled;
@@ -90,8 +89,8 @@ namespace MineTracker.Silverlight.Model
         public void Copy(MapLines list)
         {
             this.Clear();
-            // Copy makes new MapLine objects, each still sharing its Points list with the source;
-            // Fill shares whole instances. A null list leaves this list empty.
+            // Copy makes new MapLine objects, each with its own Points list; Fill shares whole
+            // instances. A null list leaves this list empty.
             if (list != null) foreach (MapLine Entry in list) this.Add(new MapLine(Entry));
         }
 
